@@ -31,18 +31,18 @@ namespace Landfall.TABS
         public GameObject[] objectsToSpawnAsChildren = new GameObject[0];
         public int forceCost;
         public float health;
-        public float maxSizeRandom = 1f;
-        public float minSizeRandom = 1f;
+        public float maxSizeRandom;
+        public float minSizeRandom;
         public string vocalRef;
         public string deathRef;
-        public float balanceMultiplier = 1f;
-        public float balanceForceMultiplier = 1f;
-        public float movementSpeedMuiltiplier = 1f;
+        public float balanceMultiplier;
+        public float balanceForceMultiplier;
+        public float movementSpeedMuiltiplier;
         public GameObject[] m_props;
         public PropItemData[] m_propData;
         public UnitBlueprint[] Riders = new UnitBlueprint[0];
         public GameObject UnitBase;
-        public float targetingPriorityMultiplier = 1f;
+        public float targetingPriorityMultiplier;
         public bool excludeFromWinCondition;
 
         internal override Object Copy()

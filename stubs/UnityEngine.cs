@@ -1,5 +1,4 @@
 // Stand-in for the Unity engine, which can't run here: only the members that the mod and the example host call.
-using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
