@@ -8,7 +8,7 @@ namespace Landfall.TABS
     {
         public static Dictionary<string, UnitBlueprint> dico = new Dictionary<string, UnitBlueprint>();
 
-        public static UnitBlueprint CreateNewUnit(string name, string baseGuid)
+        public static void CreateNewUnit(string name, string baseGuid)
         {
             LandfallUnitDatabase database = LandfallUnitDatabase.GetDatabase();
             UnitBlueprint unit = UnityEngine.Object.Instantiate(database.GetUnitByGUID(new Guid(baseGuid)));
@@ -17,7 +17,6 @@ namespace Landfall.TABS
             unit.Entity.GUID = Guid.NewGuid();
             database.Units.Add(unit);
             dico.Add(name, unit);
-            return unit;
         }
 
         public static void AddUnitToFaction(UnitBlueprint unit, Sprite icon, string name, int index)
