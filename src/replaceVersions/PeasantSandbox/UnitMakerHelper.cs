@@ -719,9 +719,6 @@ namespace Landfall.TABS
                 }, null, unit);
             }
         }
-        static UnitMakerHelper()
-        {
-        }
 
         public static void EventsAfterSpawn(GameObject unitObject, UnitBlueprint unit, string id)
         {
